@@ -1,6 +1,8 @@
 using EVP;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using UnityStandardAssets.SceneUtils;
 using UnityStandardAssets.Utility;
 using static GarageScene;
 
@@ -19,6 +21,14 @@ public class CityScene
     public GameObject player, gate, camera, players2;
     public GameObject[] controls;
     public ControlsShiftScript[] spots = new ControlsShiftScript[14];
+    public GameplayScript gameplay;
+    public CashGiven cash;
+    public ChallengePickLocation pickUp;
+    public ChallengLocation challenge;
+    public GameObject mapCanvas, enemy, crashPlane, videoButton, skidMark;
+    public CameraSwitch cameraSwitch;
+    public LevelReset levelReset;
+    public PlaceTargetWithMouse target;
 
     public static GameObject Box(string name, Vector3 position, Vector3 size, string tag = "Untagged")
     {
@@ -90,11 +100,70 @@ public class CityScene
         {
             var driven = new GameObject(Prefabs[i]);
             if (Kinds[i] == 1) driven.AddComponent<VehicleStandardInput>();
+            if (i == 0) CrashCheck(city, driven);
             else if (Kinds[i] == 2) driven.AddComponent<CollisionDetection>();
             else driven.AddComponent<BikeCamera>();
             Resources.Add(Prefabs[i], driven);
         }
         Resources.Add("Gangster", Box("Gangster", Vector3.zero, Vector3.one, "Super"));
+        Missions(city);
+        Helpers(city);
         return city;
+    }
+
+    // The player's first car crashes on the CrashPlane.
+    static void CrashCheck(CityScene city, GameObject car)
+    {
+        car.AddComponent<BoxCollider>().size = new Vector3(2, 2, 4);
+        car.AddComponent<videoBtnOn>().videoBtn = city.videoButton = Hidden("VideoBtn");
+        city.crashPlane = Box("CrashPlane", new Vector3(60, 0, -20), new Vector3(6, 2, 6), "CrashPlane");
+    }
+
+    static void Missions(CityScene city)
+    {
+        var gameplay = city.gameplay = Add<GameplayScript>("GameplayScript");
+        (gameplay.GameButtons, gameplay.LevelCompletePanel) = (new GameObject("GameButtons"), Hidden("LevelComplete"));
+
+        var cash = city.cash = Box("CashGiven", new Vector3(0, 0, -20), new Vector3(4, 2, 4)).AddComponent<CashGiven>();
+        Child("CashMarker", cash.gameObject);
+        (cash.Man, cash.ManCAshBag, cash.GiveCashDialog, cash.GiveCashCamView) = (Hidden("Man"), Hidden("ManCAshBag"), Hidden("GiveCashDialog"), Hidden("GiveCashCamView"));
+
+        city.mapCanvas = new GameObject("MapCanvas");
+        for (int i = 0; i < 7; i++) Child("MapMarker" + i, city.mapCanvas);
+        city.enemy = new GameObject("Enemy");
+        city.enemy.transform.position = new Vector3(40, 0, -30);
+        city.enemy.AddComponent<Chase>().enabled = false;
+
+        var challenge = city.challenge = Box("ChallengLocation", new Vector3(40, 0, -20), new Vector3(4, 2, 4)).AddComponent<ChallengLocation>();
+        (challenge.MissionKillEnemyDialoge, challenge.ChallengLocationPoint) = (Hidden("MissionKillEnemyDialoge"), Child("ChallengLocationPoint", challenge.gameObject));
+        (challenge.enemy, challenge.MapCanvas) = (city.enemy, city.mapCanvas);
+        challenge.gameObject.SetActive(false);
+
+        var pickUp = city.pickUp = Box("ChallengePickLocation", new Vector3(20, 0, -20), new Vector3(4, 2, 4)).AddComponent<ChallengePickLocation>();
+        Child("PickMarker", pickUp.gameObject);
+        (pickUp.ChallengeLocation, pickUp.Enemy, pickUp.MapCanvas) = (challenge.gameObject, city.enemy, city.mapCanvas);
+        (pickUp.ChallengeLoctionCameraView, pickUp.ChallengePickLoctionCameraView) = (Hidden("ChallengeLoctionCameraView"), Hidden("ChallengePickLoctionCameraView"));
+        (pickUp.SuitedMan, pickUp.MissionDialog) = (Hidden("SuitedMan"), Hidden("MissionDialog"));
+    }
+
+    static void Helpers(CityScene city)
+    {
+        var skidMark = Add<skidMarksDestroy>("SkidMark").gameObject;
+        Child("skidPrefabMesh", skidMark).AddComponent<Renderer>();
+        Resources.Add("SkidMark", skidMark);
+        city.skidMark = Object.Instantiate(skidMark);
+
+        city.cameraSwitch = Add<CameraSwitch>("CameraSwitch");
+        city.cameraSwitch.objects = new[] { new GameObject("Camera1"), Hidden("Camera2"), Hidden("Camera3") };
+        city.cameraSwitch.text = Add<Text>("CameraLabel");
+
+        var menuUI = Add<SceneAndURLLoader>("MenuUI").gameObject;
+        Child("PauseMenu", menuUI).AddComponent<PauseMenu>();
+        Resources.Add("MenuUI", menuUI);
+        Add<MenuSceneLoader>("MenuSceneLoader").menuUI = menuUI;
+        city.levelReset = Add<LevelReset>("LevelReset");
+
+        Box("Ground", new Vector3(0, -1.5f, 0), new Vector3(400, 1, 400));
+        city.target = Add<PlaceTargetWithMouse>("Target");
     }
 }

@@ -36,6 +36,81 @@ public static class Program
         var city = CityScene.Build();
         Step();
         foreach (int vehicle in new[] { 1, 2, 3 }) Ride(city, vehicle);
+        Missions(city);
+        Helpers(city);
+    }
+
+    static void WalkTo(Component place)
+    {
+        GameObject.FindGameObjectWithTag("Super").transform.position = place.transform.position;
+        Step();
+    }
+
+    static void Wait(float seconds)
+    {
+        for (int i = 0; i < System.Math.Round(seconds * 10); i++) Step();
+    }
+
+    static void Missions(CityScene city)
+    {
+        WalkTo(city.cash);
+        Say($"cash handover: man shown {city.cash.Man.activeSelf}, dialog shown {city.cash.GiveCashDialog.activeSelf}");
+        city.cash.OkButton();
+        Wait(2.4f);
+        Say($"OK, 2.4 s later: cash bag shown {city.cash.ManCAshBag.activeSelf}, level complete {city.gameplay.LevelCompletePanel.activeSelf}");
+        Wait(0.1f);
+        Say($"2.5 s: level complete {city.gameplay.LevelCompletePanel.activeSelf}, game buttons shown {city.gameplay.GameButtons.activeSelf}");
+
+        Say($"map markers {city.mapCanvas.transform.childCount}, enemy shown {city.enemy.activeSelf}");
+        WalkTo(city.pickUp);
+        Say($"challenge pick-up: suited man shown {city.pickUp.SuitedMan.activeSelf}, dialog shown {city.pickUp.MissionDialog.activeSelf}, map markers {city.mapCanvas.transform.childCount}");
+        city.pickUp.okButton();
+        Wait(1.5f);
+        Say($"OK, 1.5 s: challenge location shown {city.challenge.gameObject.activeSelf}, enemy shown {city.enemy.activeSelf}");
+        Wait(1.5f);
+        Say($"3 s: enemy shown {city.enemy.activeSelf}, cut-scene camera shown {city.pickUp.ChallengeLoctionCameraView.activeSelf}");
+
+        WalkTo(city.challenge);
+        Say($"challenge location: dialog shown {city.challenge.MissionKillEnemyDialoge.activeSelf}, map markers {city.mapCanvas.transform.childCount}");
+        city.challenge.okButton();
+        float before = Vector3.Distance(city.enemy.transform.position, city.challenge.transform.position);
+        Wait(1f);
+        Say($"OK, 1 s: enemy distance to the player {before} -> {Vector3.Distance(city.enemy.transform.position, city.challenge.transform.position)}");
+    }
+
+    static void Helpers(CityScene city)
+    {
+        var mesh = city.skidMark.transform.Find("skidPrefabMesh").GetComponent<Renderer>();
+        Wait(1f);
+        Say($"skid mark fading: alpha {mesh.material.color.a}");
+        Wait(30f);
+        Say($"30 s later: skid mark gone {city.skidMark == null}");
+
+        Say($"camera switch: {city.cameraSwitch.text.text}");
+        city.cameraSwitch.NextCamera();
+        Say($"next camera: {city.cameraSwitch.text.text}, Camera1 shown {city.cameraSwitch.objects[0].activeSelf}");
+
+        Input.mousePosition = new Vector3(Screen.width / 2, Screen.height / 2, 0);
+        Input.PressMouseButton(0);
+        Step();
+        Say($"click at the screen centre: target at {city.target.transform.position}");
+
+        WalkTo(city.spots[0]);
+        city.spots[0].SittingButtonClick();
+        Step();
+        GameObject.Find("Car Boy01(Clone)").transform.position = city.crashPlane.transform.position;
+        Step();
+        Say($"crash: game buttons shown {city.gameplay.GameButtons.activeSelf}, time scale {Time.timeScale}, video button shown {city.videoButton.activeSelf}");
+
+        var menu = UnityEngine.Object.FindObjectOfType<SceneAndURLLoader>();
+        menu.LoadURL("https://example.com/more-games");
+        menu.SceneLoad("MainMenu");
+        Say($"menu: scene {SceneManager.GetActiveScene().name}, time scale {Time.timeScale}");
+
+        city = CityScene.Build();
+        Step();
+        city.levelReset.OnPointerClick(new UnityEngine.EventSystems.PointerEventData());
+        Say($"level reset: scene {SceneManager.GetActiveScene().path}, old objects gone {city.player == null}");
     }
 
     static int Shown(BusSelectionScriptNew m) => Array.FindIndex(m.texts, t => t.activeSelf) + 1;

@@ -11,6 +11,7 @@ public class VehicleTests
     public VehicleTests()
     {
         PlayerPrefs.DeleteAll();
+        Time.timeScale = 1f;
         city = CityScene.Build();
         Engine.Step(0.1f);
     }
@@ -162,5 +163,26 @@ public class VehicleTests
         Assert.Equal(0, ControlsShown);
         Assert.True(Parked(1).activeSelf);
         Assert.Null(GameObject.Find("Gangster(Clone)"));
+    }
+
+    [Fact]
+    public void CrashingPausesAndShowsTheVideoButtonOnce()
+    {
+        Sit(1);
+        var car = GameObject.Find("Car Boy01(Clone)");
+        car.transform.position = city.crashPlane.transform.position;
+        Engine.Step(0.1f);
+        Assert.False(city.gameplay.GameButtons.activeSelf);
+        Assert.Equal(0f, Time.timeScale);
+        Assert.True(city.videoButton.activeSelf);
+
+        city.videoButton.SetActive(false);
+        Time.timeScale = 1f;
+        car.transform.position = Vector3.zero;
+        Engine.Step(0.1f);
+        car.transform.position = city.crashPlane.transform.position;
+        Engine.Step(0.1f);
+        Assert.False(city.videoButton.activeSelf);
+        Assert.Equal(1f, Time.timeScale);
     }
 }
