@@ -30,7 +30,6 @@ namespace UnityEngine
     public struct RaycastHit
     {
         public Vector3 point, normal;
-        public Collider collider;
     }
 
     public static class Physics
@@ -60,7 +59,7 @@ namespace UnityEngine
                 nearest = enter;
                 var normal = Vector3.zero;
                 normal[axis] = ray.direction[axis] > 0 ? -1 : 1;
-                hit = new RaycastHit { point = ray.origin + ray.direction * enter, normal = normal, collider = box };
+                hit = new RaycastHit { point = ray.origin + ray.direction * enter, normal = normal };
             }
             return nearest < float.MaxValue;
         }
