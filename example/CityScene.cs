@@ -100,9 +100,9 @@ public class CityScene
         {
             var driven = new GameObject(Prefabs[i]);
             if (Kinds[i] == 1) driven.AddComponent<VehicleStandardInput>();
-            if (i == 0) CrashCheck(city, driven);
             else if (Kinds[i] == 2) driven.AddComponent<CollisionDetection>();
             else driven.AddComponent<BikeCamera>();
+            if (i == 0) CrashCheck(city, driven);
             Resources.Add(Prefabs[i], driven);
         }
         Resources.Add("Gangster", Box("Gangster", Vector3.zero, Vector3.one, "Super"));
