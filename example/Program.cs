@@ -119,8 +119,7 @@ public static class Program
     static void Ride(CityScene city, int n)
     {
         var spot = city.spots[n - 1];
-        GameObject.FindGameObjectWithTag("Super").transform.position = spot.transform.position;
-        Step();
+        WalkTo(spot);
         Say($"walk to {spot.gameObject.tag}: sit button {city.gate.activeSelf}, vehicle {ControlsShiftScript.vehicleno}");
         city.spots[0].SittingButtonClick();
         Step();

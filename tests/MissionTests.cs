@@ -5,38 +5,15 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class MissionTests
+public class MissionTests : CityTests
 {
-    readonly CityScene city;
-
-    public MissionTests()
-    {
-        PlayerPrefs.DeleteAll();
-        Time.timeScale = 1f;
-        city = CityScene.Build();
-        Engine.Step(0.1f);
-    }
-
-    GameObject Player => GameObject.FindGameObjectWithTag("Super");
-
-    void WalkTo(Vector3 place)
-    {
-        Player.transform.position = place;
-        Engine.Step(0.1f);
-    }
-
-    static void Wait(int steps)
-    {
-        for (int i = 0; i < steps; i++) Engine.Step(0.1f);
-    }
-
     int MapMarkers => city.mapCanvas.transform.childCount;
 
     [Fact]
     public void TheCashHandoverCompletesTheLevelTwoAndAHalfSecondsAfterOk()
     {
         var cash = city.cash;
-        WalkTo(cash.transform.position);
+        Walk(cash.transform.position);
         Assert.True(cash.Man.activeSelf && cash.GiveCashCamView.activeSelf && cash.GiveCashDialog.activeSelf);
         Assert.False(cash.transform.GetChild(0).gameObject.activeSelf);
         cash.OkButton();
@@ -56,11 +33,11 @@ public class MissionTests
     {
         var pickUp = city.pickUp;
         Assert.False(city.enemy.activeSelf);
-        WalkTo(pickUp.transform.position);
+        Walk(pickUp.transform.position);
         Assert.True(pickUp.SuitedMan.activeSelf && pickUp.ChallengePickLoctionCameraView.activeSelf && pickUp.MissionDialog.activeSelf);
         Assert.Equal(6, MapMarkers);
-        WalkTo(Vector3.zero);
-        WalkTo(pickUp.transform.position);
+        Walk(Vector3.zero);
+        Walk(pickUp.transform.position);
         Assert.Equal(6, MapMarkers);
 
         pickUp.okButton();
@@ -81,19 +58,19 @@ public class MissionTests
         city.pickUp.okButton();
         Wait(30);
         var challenge = city.challenge;
-        WalkTo(challenge.transform.position);
+        Walk(challenge.transform.position);
         Assert.True(challenge.MissionKillEnemyDialoge.activeSelf);
         Assert.Equal(6, MapMarkers);
-        WalkTo(Vector3.zero);
-        WalkTo(challenge.transform.position);
+        Walk(Vector3.zero);
+        Walk(challenge.transform.position);
         Assert.Equal(6, MapMarkers);
 
         challenge.okButton();
         Assert.True(city.enemy.activeSelf);
         Assert.False(challenge.MissionKillEnemyDialoge.activeSelf || challenge.ChallengLocationPoint.activeSelf);
-        float before = Vector3.Distance(city.enemy.transform.position, Player.transform.position);
+        float before = Vector3.Distance(city.enemy.transform.position, OnFoot.transform.position);
         Wait(10);
-        Assert.True(Vector3.Distance(city.enemy.transform.position, Player.transform.position) < before - 2);
+        Assert.True(Vector3.Distance(city.enemy.transform.position, OnFoot.transform.position) < before - 2);
     }
 
     [Fact]

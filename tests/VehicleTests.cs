@@ -4,27 +4,10 @@ using UnityEngine;
 using UnityStandardAssets.Utility;
 using Xunit;
 
-public class VehicleTests
+public class VehicleTests : CityTests
 {
-    readonly CityScene city;
-
-    public VehicleTests()
-    {
-        PlayerPrefs.DeleteAll();
-        Time.timeScale = 1f;
-        city = CityScene.Build();
-        Engine.Step(0.1f);
-    }
-
-    GameObject OnFoot => GameObject.FindGameObjectWithTag("Super");
     GameObject Parked(int n) => city.players2.transform.GetChild(n - 1).gameObject;
     int ControlsShown => System.Array.FindIndex(city.controls, c => c.activeSelf);
-
-    void Walk(Vector3 to)
-    {
-        OnFoot.transform.position = to;
-        Engine.Step(0.1f);
-    }
 
     void Sit(int n)
     {
