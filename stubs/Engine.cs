@@ -182,6 +182,5 @@ namespace UnityEngine
     {
         public static float deltaTime;
         public static float timeScale = 1f;
-        public static float time => (float)Engine.now;
     }
 }
