@@ -23,8 +23,10 @@ namespace UnityEngine
         static IEnumerable<MonoBehaviour> Scripts(GameObject root) =>
             root.components.OfType<MonoBehaviour>().Concat(root.transform.children.SelectMany(c => Scripts(c.gameObject)));
 
-        static List<MonoBehaviour> Live() =>
-            scene.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
+        // The components of type T on active objects of the loaded scene.
+        internal static IEnumerable<T> Active<T>() => scene.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<T>());
+
+        static List<MonoBehaviour> Live() => Active<MonoBehaviour>().ToList();
 
         public static void Step(float seconds)
         {
@@ -158,7 +160,7 @@ namespace UnityEngine
         // apart; a box that is gone, switched off or inactive sends no exit.
         static void Contacts()
         {
-            var boxes = scene.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<BoxCollider>()).Where(b => b.enabled).ToList();
+            var boxes = Active<BoxCollider>().Where(b => b.enabled).ToList();
             var touching = new HashSet<(BoxCollider, BoxCollider)>();
             for (int i = 0; i < boxes.Count; i++)
                 for (int j = i + 1; j < boxes.Count; j++)

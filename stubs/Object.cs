@@ -35,8 +35,7 @@ namespace UnityEngine
             return (T)(Object)copy;
         }
 
-        public static T FindObjectOfType<T>() where T : Object =>
-            Engine.scene.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<T>().FirstOrDefault();
+        public static T FindObjectOfType<T>() where T : Object => Engine.Active<T>().FirstOrDefault();
     }
 
     public class GameObject : Object

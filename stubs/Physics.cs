@@ -39,7 +39,7 @@ namespace UnityEngine
         {
             hit = default;
             float nearest = float.MaxValue;
-            foreach (var box in Engine.scene.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<BoxCollider>()).Where(b => b.enabled))
+            foreach (var box in Engine.Active<BoxCollider>().Where(b => b.enabled))
             {
                 float enter = float.MinValue, exit = float.MaxValue;
                 int axis = -1;
