@@ -54,7 +54,8 @@ public static class Program
     static void Missions(CityScene city)
     {
         WalkTo(city.cash);
-        Say($"cash handover: man shown {city.cash.Man.activeSelf}, dialog shown {city.cash.GiveCashDialog.activeSelf}");
+        Wait(1.5f);
+        Say($"cash handover, 1.5 s: man shown {city.cash.Man.activeSelf}, dialog shown {city.cash.GiveCashDialog.activeSelf}");
         city.cash.OkButton();
         Wait(2.4f);
         Say($"OK, 2.4 s later: cash bag shown {city.cash.ManCAshBag.activeSelf}, level complete {city.gameplay.LevelCompletePanel.activeSelf}");

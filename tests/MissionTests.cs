@@ -14,7 +14,10 @@ public class MissionTests : CityTests
     {
         var cash = city.cash;
         Walk(cash.transform.position);
-        Assert.True(cash.Man.activeSelf && cash.GiveCashCamView.activeSelf && cash.GiveCashDialog.activeSelf);
+        Assert.True(cash.Man.activeSelf && cash.GiveCashCamView.activeSelf);
+        Assert.False(cash.GiveCashDialog.activeSelf);
+        Wait(15);
+        Assert.True(cash.GiveCashDialog.activeSelf);
         Assert.False(cash.transform.GetChild(0).gameObject.activeSelf);
         cash.OkButton();
         Assert.True(cash.ManCAshBag.activeSelf);

@@ -97,6 +97,7 @@ public class VehicleTests : CityTests
         int kind = CityScene.Kinds[n - 1];
         var from = Parked(n).transform.position;
         Sit(n);
+        Assert.Equal(n, ControlsShiftScript.vehiclenoMap);
         Assert.Equal(kind, ControlsShown);
         Assert.False(Parked(n).activeSelf);
         var driven = GameObject.Find(CityScene.Prefabs[n - 1] + "(Clone)");

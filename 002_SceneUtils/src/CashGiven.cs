@@ -29,8 +29,6 @@ public class CashGiven : MonoBehaviour
             GiveCashCamView.SetActive(true);
             Invoke("SomeDeleay", 1.5f);
 
-            GiveCashDialog.SetActive(true);
-
         }
     }
     private void SomeDeleay()

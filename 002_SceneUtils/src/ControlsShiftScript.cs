@@ -587,7 +587,7 @@ public void SittingButtonClick()
         }
         else if (vehicleno == 14)
         {
-            vehiclenoMap = 3;
+            vehiclenoMap = 14;
             print("Vehicleno" + vehicleno);
             foreach (var item in Controls)
             {

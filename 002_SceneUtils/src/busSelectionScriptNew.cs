@@ -236,13 +236,17 @@ public class BusSelectionScriptNew : MonoBehaviour {
     }
 
     /// <summary>
-    /// Deactivates only the texts entries, not the Bus models.
+    /// Deactivates the texts entries and the Bus models.
     /// </summary>
     void HideAllBuses()
     {
         foreach (GameObject go in texts)
         {
             go.SetActive(false);
+        }
+        foreach (GameObject bus in new[] { Bus5, Bus6, Bus7, Bus8, Bus9, Bus10 })
+        {
+            bus.SetActive(false);
         }
     }
 
